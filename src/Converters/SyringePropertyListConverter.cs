@@ -12,6 +12,9 @@ namespace ExtraSyringeCustomization.Converters;
 /// </summary>
 public class SyringePropertyListConverter : JsonConverter<SyringePropertyList>
 {
+    // Without this the serializer never hands a JSON null to Read (nor to Write).
+    public override bool HandleNull => true;
+
     public override SyringePropertyList Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
     {
         SyringePropertyList list = new();
@@ -53,6 +56,12 @@ public class SyringePropertyListConverter : JsonConverter<SyringePropertyList>
 
     public override void Write(Utf8JsonWriter writer, SyringePropertyList value, JsonSerializerOptions options)
     {
+        // HandleNull hands a null list to Write too; it stays a JSON null.
+        if (value == null)
+        {
+            writer.WriteNullValue();
+            return;
+        }
         writer.WriteStartObject();
         foreach (var entry in value.GetEntries())
         {
