@@ -16,7 +16,7 @@ public class SyringePropertyListConverterTests
         public int Seconds { get; set; }
     }
 
-    private static readonly JsonSerializerOptions CamelCase = new() { PropertyNamingPolicy = JsonNamingPolicy.CamelCase };
+    private static readonly JsonSerializerOptions SnakeCase = new() { PropertyNamingPolicy = JsonNamingPolicy.SnakeCaseLower };
 
     static SyringePropertyListConverterTests() =>
         Registry.Properties.Register(new SyringePropertyInfo("HealOverTime", typeof(HealOverTime)));
@@ -38,9 +38,9 @@ public class SyringePropertyListConverterTests
     {
         var list = new SyringePropertyList();
         list.AddProperty(new HealOverTime { Amount = 20, Seconds = 5 });
-        var json = JsonSerializer.Serialize(list, CamelCase);
-        Assert.Equal("""{"healOverTime":{"amount":20,"seconds":5,"enabled":true}}""", json);
-        var heal = Assert.IsType<HealOverTime>(Assert.Single(Read(json, CamelCase).GetEntries()).Value);
+        var json = JsonSerializer.Serialize(list, SnakeCase);
+        Assert.Equal("""{"heal_over_time":{"amount":20,"seconds":5,"enabled":true}}""", json);
+        var heal = Assert.IsType<HealOverTime>(Assert.Single(Read(json, SnakeCase).GetEntries()).Value);
         Assert.Equal((20f, 5), (heal.Amount, heal.Seconds));
     }
 

@@ -1,6 +1,7 @@
 using ExtraSyringeCustomization.Properties;
 using ExtraSyringeCustomization.Registries.SyringeRegistryHandler.Properties;
 using System;
+using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -34,6 +35,8 @@ public class SyringePropertyListConverter : JsonConverter<SyringePropertyList>
             }
 
             var propertyName = reader.GetString();
+            // A key written under the options' naming policy is matched back to its registered name.
+            propertyName = Registry.Properties.FirstOrDefault(e => options.PropertyNamingPolicy?.ConvertName(e.GetID()) is string name && name == propertyName)?.GetID() ?? propertyName;
             if(propertyName == null || !Registry.TryGetEntry(propertyName, out SyringePropertyInfo info))
             {
                 throw new JsonException($"Failed to resolve custom syringe property with name '{propertyName}'");
