@@ -70,8 +70,8 @@ public class SyringePropertyListConverter : JsonConverter<SyringePropertyList>
         {
             // Keys pass through the naming policy so written names match the options' casing;
             // without a policy the registered key is used as is.
-            var txt = options.PropertyNamingPolicy?.ConvertName(entry.Key) ?? entry.Key;
-            writer.WritePropertyName(txt);
+            var key = options.PropertyNamingPolicy?.ConvertName(entry.Key) ?? entry.Key;
+            writer.WritePropertyName(key);
             // Serializing with the runtime type keeps the subclass fields that the base type would
             // drop.
             JsonSerializer.Serialize(writer, entry.Value, entry.Value.GetType(), options);
